@@ -67,7 +67,7 @@ namespace Web
             dpage2.Width = 600;
             dpage2.Content = "content1.aspx";
             // Unlike Dpage1, this dialog also shows an OK button.
-            dpage2.IsShowOKButton = true;
+            dpage2.ShowConfirmButton = true;
             dpage2.ShowDialog();
         }
         protected void dpage2_Confirm(object sender, EventArgs e)

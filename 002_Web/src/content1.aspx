@@ -1,0 +1,5 @@
+<%@ Page Language="C#" %>
+<!DOCTYPE html>
+<html>
+<body>content1.aspx</body>
+</html>
