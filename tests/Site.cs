@@ -15,14 +15,16 @@ public sealed class Site : IDisposable
     {
         var root = AppContext.BaseDirectory;
         while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root)!;
-        start = Process.Start(new ProcessStartInfo(Path.Combine(root, "start.sh"), "8099") { RedirectStandardOutput = true })!;
+        start = Process.Start(new ProcessStartInfo(Path.Combine(root, "start.sh"), "8099"))!;
         using var http = new HttpClient();
-        for (var tries = 0; ; tries++)
+        for (var tries = 0; tries < 120; tries++)
         {
             try { if (http.GetAsync(Url + "Default.aspx").Result.IsSuccessStatusCode) return; }
-            catch (AggregateException) when (tries < 120) { }
+            catch (AggregateException) { }
             Thread.Sleep(500);
         }
+        Dispose();
+        throw new TimeoutException("The site did not start on " + Url);
     }
 
     public void Dispose() => start.Kill(true);
