@@ -18,6 +18,17 @@ public class DefaultPageTests
     }
 
     [Fact]
+    public void ShowDialogOnFirstLoad_HandsOnTheHiddenButtonIds()
+    {
+        var page = Path.Combine(Site.Root, "002_Web", "src", "ShowOnLoad.aspx");
+        File.WriteAllText(page, "<%@ Page Language=\"C#\" %><%@ Register Assembly=\"dalnovo\" Namespace=\"dalnovo\" TagPrefix=\"cc1\" %>"
+            + "<script runat=\"server\">void Page_Load(object s, EventArgs e) { dlg.ShowDialog(); }</script>"
+            + "<form id=\"form1\" runat=\"server\"><cc1:dialog ID=\"dlg\" runat=\"server\" /></form>");
+        try { Assert.Contains("','False$dlg_lhgbtnok$dlg_lhgbtnclose');", browser.Get("ShowOnLoad.aspx")); }
+        finally { File.Delete(page); }
+    }
+
+    [Fact]
     public void Button7_ShowsOkButton_AndOkRaisesConfirm()
     {
         Assert.Contains("','True$dpage2_lhgbtnok$dpage2_lhgbtnclose');", browser.Click("Default.aspx", "Button7"));
@@ -40,7 +51,7 @@ public class DefaultPageTests
     [Fact]
     public void Button6_ShowsAlertWithMessageInContentSlot()
     {
-        Assert.Contains("showdialog('消息提示框$消息框。。。。。。。。$320$150$1$1','", browser.Click("Default.aspx", "Button6"));
+        Assert.Contains("showdialog('消息提示框$消息框。。。。。。。。$150$320$1$1','", browser.Click("Default.aspx", "Button6"));
     }
 
     [Fact]

@@ -11,11 +11,18 @@ public sealed class Site : IDisposable
     public const string Url = "http://127.0.0.1:8099/";
     readonly Process start;
 
-    public Site()
+    public static string Root { get; } = FindRoot();
+
+    static string FindRoot()
     {
         var root = AppContext.BaseDirectory;
         while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root)!;
-        start = Process.Start(new ProcessStartInfo(Path.Combine(root, "start.sh"), "8099"))!;
+        return root;
+    }
+
+    public Site()
+    {
+        start = Process.Start(new ProcessStartInfo(Path.Combine(Root, "start.sh"), "8099"))!;
         using var http = new HttpClient();
         for (var tries = 0; tries < 120; tries++)
         {

@@ -336,7 +336,7 @@ namespace dalnovo
 
             strScript = string.Format(strScript, strDialogPara, strUrlPara, strBtnPara);
 
-            this.Page.ClientScript.RegisterStartupScript(this.Page.GetType(), "", strScript);
+            this.Page.ClientScript.RegisterStartupScript(this.Page.GetType(), strScript, strScript);
         }
 
         /// <summary>
@@ -348,7 +348,7 @@ namespace dalnovo
             string strScript = "<script>showdialog('{0}','{1}','{2}');</script>";//javaScrip脚本
 
             // The Alert field string holds a "{0}" placeholder in the content slot. Msg is put in
-            // before encoding, e.g. "消息提示框$Saved$320$150$1$1".
+            // before encoding, e.g. "消息提示框$Saved$150$320$1$1".
             string strDialogPara = HttpUtility.JavaScriptStringEncode(string.Format(this.GetDialogPara("Alert"), Msg));//窗口参数（标题，大小，位置*不能为空）
 
             string strUrlPara = this.GetUrlPara();//包含的文件路径
@@ -357,7 +357,7 @@ namespace dalnovo
 
             strScript = string.Format(strScript, strDialogPara, strUrlPara, strBtnPara);
 
-            this.Page.ClientScript.RegisterStartupScript(this.Page.GetType(), "", strScript);
+            this.Page.ClientScript.RegisterStartupScript(this.Page.GetType(), strScript, strScript);
         }
 
         /// <summary>
@@ -386,7 +386,7 @@ namespace dalnovo
 
             strScript = string.Format(strScript, strDialogPara, strUrlPara, strBtnPara);
 
-            this.Page.ClientScript.RegisterStartupScript(this.Page.GetType(), "", strScript);
+            this.Page.ClientScript.RegisterStartupScript(this.Page.GetType(), strScript, strScript);
 
             ShowConfirmButton = bOkbutton;
         }
@@ -398,8 +398,9 @@ namespace dalnovo
         private string GetBtnPara()
         {
             // bool.ToString yields "True" or "False", so the script receives e.g.
-            // "True$ctl00_dlg_lhgbtnok$ctl00_dlg_lhgbtnclose". The IDs are empty if
-            // CreateChildControls has not run yet.
+            // "True$ctl00_dlg_lhgbtnok$ctl00_dlg_lhgbtnclose". The buttons are created first, so
+            // the IDs are there even when a Show method is called on a first request's load.
+            this.EnsureChildControls();
             string pathPara = ShowConfirmButton.ToString() + "$";
             pathPara += this.ViewState["lhgbtnok"] + "$";
             pathPara += this.ViewState["lhgbtnclose"];
@@ -448,12 +449,12 @@ namespace dalnovo
             //标题$内容$高度$宽度$父对话框是否只读*0$弹出页面类型*0*true是内容，false是网页
             if (Type == "Alert")
             {
-                // The fixed Alert layout is 320 for the height slot and 150 for the width slot,
+                // The fixed Alert layout is 150 for the height slot and 320 for the width slot,
                 // with the parent locked and content type "1".
                 strPara = "消息提示框$";
                 strPara += "{0}$";
-                strPara += "320$";
                 strPara += "150$";
+                strPara += "320$";
                 strPara += "1$";
                 strPara += "1";
             }
@@ -462,8 +463,8 @@ namespace dalnovo
                 var src = this.Page.ClientScript.GetWebResourceUrl(this.GetType(), "dalnovo.confirm.html");//包含的文件路径
                 strPara = "确认对话框$";
                 strPara += src + "$";
-                strPara += "320$";
                 strPara += "150$";
+                strPara += "320$";
                 strPara += "1$";
                 // The type is "0" because the content slot here holds a page URL (confirm.html),
                 // not literal text.
