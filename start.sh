@@ -1,9 +1,9 @@
 #!/usr/bin/env bash
-# Serves 002_Web/src on http://127.0.0.1:${PORT:-8080}/ : Mono's ASP.NET (fastcgi-mono-server4)
+# Serves Web on http://127.0.0.1:${PORT:-8080}/ : Mono's ASP.NET (fastcgi-mono-server4)
 # on a loopback FastCGI socket, behind nginx in the foreground. Ctrl-C stops both.
 set -eu
 root=$(cd "$(dirname "$0")" && pwd)
-site=$root/002_Web/src
+site=$root/Web
 run=$root/.run
 port=${1:-${PORT:-8080}}
 fcgi=${FCGI_PORT:-$((port + 1000))}

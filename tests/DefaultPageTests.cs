@@ -20,7 +20,7 @@ public class DefaultPageTests
     [Fact]
     public void ShowDialogOnFirstLoad_HandsOnTheHiddenButtonIds()
     {
-        var page = Path.Combine(Site.Root, "002_Web", "src", "ShowOnLoad.aspx");
+        var page = Path.Combine(Site.Root, "Web", "ShowOnLoad.aspx");
         File.WriteAllText(page, "<%@ Page Language=\"C#\" %><%@ Register Assembly=\"dalnovo\" Namespace=\"dalnovo\" TagPrefix=\"cc1\" %>"
             + "<script runat=\"server\">void Page_Load(object s, EventArgs e) { dlg.ShowDialog(); }</script>"
             + "<form id=\"form1\" runat=\"server\"><cc1:dialog ID=\"dlg\" runat=\"server\" /></form>");
