@@ -401,10 +401,10 @@ namespace dalnovo
             // "True$ctl00_dlg_lhgbtnok$ctl00_dlg_lhgbtnclose". The buttons are created first, so
             // the IDs are there even when a Show method is called on a first request's load.
             this.EnsureChildControls();
-            string pathPara = ShowConfirmButton.ToString() + "$";
-            pathPara += this.ViewState["lhgbtnok"] + "$";
-            pathPara += this.ViewState["lhgbtnclose"];
-            return pathPara;
+            string btnPara = ShowConfirmButton.ToString() + "$";
+            btnPara += this.ViewState["lhgbtnok"] + "$";
+            btnPara += this.ViewState["lhgbtnclose"];
+            return btnPara;
         }
 
 
@@ -444,7 +444,7 @@ namespace dalnovo
         {
             // Content maps to "1" and web page to "0". This is the sixth dialog field, which tells
             // the script how to treat the content slot.
-            string strPath = this.PageType == dalnovo.PageType.内容 ? "1" : "0";//true是内容，false是网页
+            string strPageType = this.PageType == dalnovo.PageType.内容 ? "1" : "0";//true是内容，false是网页
             string strPara = "";
             //标题$内容$高度$宽度$父对话框是否只读*0$弹出页面类型*0*true是内容，false是网页
             if (Type == "Alert")
@@ -482,7 +482,7 @@ namespace dalnovo
                     strPara += "1$";//父对话框是否只读*0
                 else
                     strPara += "0$";//父对话框是否只读*0
-                strPara += strPath;//弹出页面类型,true是内容，false是网页
+                strPara += strPageType;//弹出页面类型,true是内容，false是网页
             }
             return strPara;
         }
